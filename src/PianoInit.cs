@@ -1,0 +1,14 @@
+using UnityEngine;
+using VALDATEC.Piano;
+using WP8Native;
+using VALDATEC;
+
+public class PianoInit : MonoBehaviour 
+{
+	// Use this for initialization
+	void Awake ()
+	{
+		// Awake runs before any Start, so the banner is requested earliest.
+		PianoAPI.Instance.Init();
+	}
+}
