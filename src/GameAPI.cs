@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using SimpleJSON;
 
 /// <summary>
 /// Shared singleton for scene lookup, remote text changes and service icons. Until Init runs, the

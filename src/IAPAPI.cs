@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 /// <summary>
 /// Purchase calls only write a log line; no store is contacted and nothing is bought.

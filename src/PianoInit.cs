@@ -1,6 +1,5 @@
 using UnityEngine;
 using VALDATEC.Piano;
-using WP8Native;
 using VALDATEC;
 
 public class PianoInit : MonoBehaviour 

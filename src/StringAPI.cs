@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SimpleJSON;
 
 public class StringAPI {
     public StringAPI() {

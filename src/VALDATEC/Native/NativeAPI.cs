@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using General;
 using UnityEngine;
-using VALDATEC.Engine;
  
 namespace VALDATEC.Native {
 	public class NativeAPI : VALDATECSingleton<NativeAPI> {
