@@ -39,9 +39,9 @@ public class DialogAPI : VALDATECSingleton<DialogAPI>
     {
         DebugAPI.Instance.Log("DialogAPI ShowMobileNativeDialog title:" + title + ", message:" + message);
         NativeAPI.Instance.ShowMobileNativeDialog(title, message);
-        // A new handler is added on every call and never removed. After three dialogs, one
-        // completion logs three times.
-        NativeAPI.Instance.OnDialogComplete += (result) =>
+        // The previous handler is removed before the new one is added, so one completion logs once.
+        NativeAPI.Instance.OnDialogComplete -= onShowMobileNativeDialogResultActionHandle;
+        onShowMobileNativeDialogResultActionHandle = (result) =>
         {
             switch (result)
             {
@@ -56,17 +56,20 @@ public class DialogAPI : VALDATECSingleton<DialogAPI>
             }
             DebugAPI.Instance.Log("DialogAPI ShowMobileNativeMessage NativeAPI.Instance.OnDialogComplete += (result) =>");
         };
+        NativeAPI.Instance.OnDialogComplete += onShowMobileNativeDialogResultActionHandle;
     }
 
     public void ShowMobileNativeMessage(string title, string message)
     {
         DebugAPI.Instance.Log("DialogAPI ShowMobileNativeMessage title:" + title + ", message:" + message);
         NativeAPI.Instance.ShowMobileNativeMessage(title, message);
-        // Same as the dialog handler: handlers pile up with each call, one per message shown.
-        NativeAPI.Instance.OnMessageComplete += () => 
+        // Same as the dialog handler: the previous handler is removed before the new one is added.
+        NativeAPI.Instance.OnMessageComplete -= onShowMobileNativeMessageResultActionHandle;
+        onShowMobileNativeMessageResultActionHandle = () => 
         {
             DebugAPI.Instance.Log("DialogAPI ShowMobileNativeMessage NativeAPI.Instance.OnMessageComplete += () =>");
         };
+        NativeAPI.Instance.OnMessageComplete += onShowMobileNativeMessageResultActionHandle;
     }
 
     public void ShowNotificationPopups(string title, string message)

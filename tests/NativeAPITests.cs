@@ -25,7 +25,11 @@ public class NativeAPITests : KitTest
             DialogAPI.Instance.HidePreloader();
             DialogAPI.Instance.ShowNotificationPopups("Bonus", "+10 coins");
             DialogAPI.Instance.ShowMobileNativeDialog("Rate us", "Do you like the game?");
+            MobileNativeDialog.PressButton(MNDialogResult.YES);
+            DialogAPI.Instance.ShowMobileNativeDialog("Rate us", "Do you like the game?");
             MobileNativeDialog.PressButton(MNDialogResult.NO);
+            DialogAPI.Instance.ShowMobileNativeMessage("Saved", "Your game was saved");
+            MobileNativeMessage.PressOk();
             DialogAPI.Instance.ShowMobileNativeMessage("Saved", "Your game was saved");
             MobileNativeMessage.PressOk();
         }
@@ -41,6 +45,9 @@ public class NativeAPITests : KitTest
         Assert.Contains("Device: notification: Bonus - +10 coins", printed);
         Assert.Contains("Device: dialog shown: Rate us - Do you like the game?", printed);
         Assert.Equal(EnumConfigs.DialogResultCode.NO, answer);
+        Assert.Equal(1, Count(printed, "DialogAPI ShowMobileNativeDialog YES"));
+        Assert.Equal(1, Count(printed, "DialogAPI ShowMobileNativeDialog NO"));
+        Assert.Equal(2, Count(printed, "OnMessageComplete += () =>"));
         Assert.Contains("Device: message shown: Saved - Your game was saved", printed);
         Assert.True(messageClosed);
     }
@@ -147,7 +154,7 @@ public class NativeAPITests : KitTest
         Assert.Contains("NativeAPI Score submission failed: 408", printed);
         Assert.Equal(50, NativeAPI.Instance.LeaderBoardsGetCurrentPlayerScore(EnumConfigs.LeaderBoardCode.INTBESTSCORE));
 
-        UM_GameServiceManager.Instance.SubmissionsToLose = 0;
+        UM_GameServiceManager.Instance.SubmissionsToLose = 1;
         NativeAPI.Instance.LeaderBoardsSubmitScore(EnumConfigs.LeaderBoardCode.INTBESTSCORE, 80);
         Assert.Equal(80, NativeAPI.Instance.LeaderBoardsGetCurrentPlayerScore(EnumConfigs.LeaderBoardCode.INTBESTSCORE));
     }
@@ -234,6 +241,15 @@ public class NativeAPITests : KitTest
         Assert.Contains("failed to load", printed);
         Assert.DoesNotContain("shown", printed);
         Assert.DoesNotContain("hidden", printed);
+
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        Config.ad.adlist[0].iosid = "ca-app-pub-0000000000000000/2222222222";
+        Config.ad.adlist.Add(new RemoteConfig.AdType { adprovider = "IAD", adenabled = true, adtype = "BANNER" });
+        AdAPI.Instance.CreateAdBanner(TextAnchor.LowerCenter);
+        NativeAPI.Instance.HideBanner();
+        NativeAPI.Instance.ShowBanner();
+        Assert.Contains("AdMob: banner", Output());
+        Assert.True(NativeAPI.Instance.IsBannerOnScreen());
     }
 
     [Fact]
@@ -266,9 +282,12 @@ public class NativeAPITests : KitTest
         Assert.DoesNotContain("Billing:", Output());
 
         NativeAPI.Instance.BillingInit();
+        NativeAPI.Instance.Purchase("gems_100");
         NativeAPI.Instance.Purchase("remove_ads");
         NativeAPI.Instance.RestorePurchases();
         string printed = Output();
+        Assert.Contains("OnPurchaseFlowFinishedAction Product gems_100 purchase Failed", printed);
+        Assert.Contains("OnPurchaseFlowFinishedAction Product remove_ads purchase Failed", printed);
         Assert.Contains("Billing: connected", printed);
         Assert.Contains("Billing: purchase of remove_ads not paid", printed);
         Assert.DoesNotContain("  remove_ads", printed);

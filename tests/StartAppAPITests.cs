@@ -32,6 +32,13 @@ public class StartAppAPITests : KitTest
     [Fact]
     public void BannerAttemptsStopAtTheLimitUntilShowBannerResetsThem()
     {
+        // Kept alive: destroying any StartAppAPI ends the singleton for good.
+        StartAppAPI fresh = new GameObject("StartAppAPI under test").AddComponent<StartAppAPI>();
+        fresh.CreateBannerAd(TextAnchor.LowerLeft);
+        fresh.CreateBannerAd(TextAnchor.UpperCenter);
+        fresh.CreateBannerAd(TextAnchor.LowerCenter);
+        Assert.Equal(3, Count(Output(), "StartApp: AUTOMATIC banner shown"));
+
         StartAppAPI.Instance.ShowBanner();
         for (int i = 0; i < 3; i++)
         {

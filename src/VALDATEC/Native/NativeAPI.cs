@@ -1041,8 +1041,6 @@ namespace VALDATEC.Native {
                 
                 RemoteConfig.Ad ad = remoteConfig.getAd();
                 if (ad != null && ad.getAdlist().Count > 0) {
-                    // Unlike the other banner wrappers, there is no break after the switch, so
-                    // every enabled banner entry is visited.
                     foreach (RemoteConfig.AdType currentAD in ad.getAdlist()) {
                         if (!currentAD.isAdenabled()) { continue; }
                         if (!StringAPI.Instance.equalIgnoreCase(currentAD.getAdtype(), EnumConfigs.AdTypeCode.BANNER.ToString())) { continue; }
@@ -1066,6 +1064,8 @@ namespace VALDATEC.Native {
                             }
                         break;
                         }
+                        
+                        break; // EXIT
                     }
                 }
             }
@@ -1156,9 +1156,6 @@ namespace VALDATEC.Native {
         }
         
         void OnPurchaseFlowFinishedAction(UM_PurchaseResult result) {   
-            // The handler removes itself after the first purchase result, while Awake subscribes
-            // it only once, so later purchases in the same session are no longer logged here.
-            UM_InAppPurchaseManager.OnPurchaseFlowFinishedAction -= OnPurchaseFlowFinishedAction;
             if(result.isSuccess) {
                 DebugAPI.Instance.Log("OnPurchaseFlowFinishedAction Product " + result.product.id + " purchase Success");
             } else {
@@ -1216,14 +1213,15 @@ namespace VALDATEC.Native {
                 // times. With MAX_TRY = 3, three retries are made; on the fourth short result the
                 // code falls through to the normal success or failure logging.
                 if (res.Leaderboard.GetCurrentPlayerScore(UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL).LongScore < LB_UID_SCORES[res.Leaderboard.id]) {
-                    // currentTry is shared by every leaderboard, and it returns to zero only when
-                    // a reported score has caught up with the stored one.
+                    // currentTry is shared by every leaderboard; it returns to zero when a reported
+                    // score has caught up with the stored one or when the retries are given up.
                     currentTry += 1;
                     if (currentTry <= MAX_TRY) {
                         DebugAPI.Instance.Log("NativeAPI currentTry: "+currentTry);
                         UMLeaderBoardsSubmitScore(res.Leaderboard.id, LB_UID_SCORES[res.Leaderboard.id]);
                         return;
                     }
+                    currentTry = 0;
                 } else { currentTry = 0; }
             }
             

@@ -33,10 +33,9 @@ namespace VALDATEC.StartApp
 
         /// <summary>
         /// Counts banner attempts. It is raised before every try, and once it reaches MAX_TRY no
-        /// banner is added. Starting from 1, direct calls succeed twice (2, 3) and stop at 4. After
-        /// ShowBanner resets it to 0, three tries pass.
+        /// banner is added. It starts at 0, where ShowBanner resets it, so three tries pass.
         /// </summary>
-        private int currentTryBanner = 1;
+        private int currentTryBanner = 0;
         private int MAX_TRY = 4;
 
     	public StartAppAPI() {
