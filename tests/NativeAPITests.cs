@@ -243,7 +243,6 @@ public class NativeAPITests : KitTest
         Assert.DoesNotContain("hidden", printed);
 
         Application.platform = RuntimePlatform.IPhonePlayer;
-        Config.ad.adlist[0].iosid = "ca-app-pub-0000000000000000/2222222222";
         Config.ad.adlist.Add(new RemoteConfig.AdType { adprovider = "IAD", adenabled = true, adtype = "BANNER" });
         AdAPI.Instance.CreateAdBanner(TextAnchor.LowerCenter);
         NativeAPI.Instance.HideBanner();
