@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
@@ -23,9 +24,8 @@ public static class PlayerPrefsAPI
     {        
         DESEncryptionAPI des = new DESEncryptionAPI();
         string keyHash = GenerateMD5(key);
-        // float.ToString and float.Parse use the current culture. A value saved as "1,5" under one
-        // locale may fail to parse under another.
-        string valueEncrypted = des.Encrypt(value.ToString(), password);        
+        // Written and parsed in the invariant culture, so a value reads the same under any locale.
+        string valueEncrypted = des.Encrypt(value.ToString(CultureInfo.InvariantCulture), password);        
         PlayerPrefs.SetString(keyHash, valueEncrypted);
         // Every setter saves to disk at once, so many writes in a row each cause a save.
         PlayerPrefs.Save();
@@ -39,10 +39,9 @@ public static class PlayerPrefsAPI
             DESEncryptionAPI des = new DESEncryptionAPI();
             string valueEncrypted = PlayerPrefs.GetString(keyHash);             
             string valueDecrypted;
-            // The result of TryDecrypt is not checked. A failed decrypt passes its out value to
-            // Parse, which may throw.
-            des.TryDecrypt(valueEncrypted, password, out valueDecrypted);            
-            return float.Parse(valueDecrypted);
+            // A value that does not decrypt reads as 0, as a missing key does.
+            if (!des.TryDecrypt(valueEncrypted, password, out valueDecrypted)) { return 0; }
+            return float.Parse(valueDecrypted, CultureInfo.InvariantCulture);
         }
         return 0;
     }
@@ -80,7 +79,7 @@ public static class PlayerPrefsAPI
             DESEncryptionAPI des = new DESEncryptionAPI();
             string valueEncrypted = PlayerPrefs.GetString(keyHash);            
             string valueDecrypted;
-            des.TryDecrypt(valueEncrypted, password, out valueDecrypted);
+            if (!des.TryDecrypt(valueEncrypted, password, out valueDecrypted)) { return 0; }
             return long.Parse(valueDecrypted);
         }
         return 0;
@@ -116,7 +115,7 @@ public static class PlayerPrefsAPI
             DESEncryptionAPI des = new DESEncryptionAPI();
             string valueEncrypted = PlayerPrefs.GetString(keyHash);
             string valueDecrypted;
-            des.TryDecrypt(valueEncrypted, password, out valueDecrypted);
+            if (!des.TryDecrypt(valueEncrypted, password, out valueDecrypted)) { return 0; }
             return int.Parse(valueDecrypted);
         }
         return 0;
@@ -150,7 +149,7 @@ public static class PlayerPrefsAPI
             DESEncryptionAPI des = new DESEncryptionAPI();
             string valueEncrypted = PlayerPrefs.GetString(keyHash);
             string valueDecrypted;
-            des.TryDecrypt(valueEncrypted, password, out valueDecrypted);      
+            if (!des.TryDecrypt(valueEncrypted, password, out valueDecrypted)) { return string.Empty; }
             return valueDecrypted;
         }
         // A missing key returns an empty string; the numeric getters return 0 instead.

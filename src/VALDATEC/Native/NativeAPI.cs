@@ -157,9 +157,11 @@ namespace VALDATEC.Native {
             
             DebugAPI.Instance.Log("NativeAPI GameServiceInit");
             UM_GameServiceManager.Instance.Connect ();
-            // Handlers are added on every call that gets this far, and GameServiceShowUI calls
-            // this again whenever the service isn't connected, so the same handler can end up
-            // attached more than once.
+            // GameServiceShowUI calls this again whenever the service isn't connected, so each
+            // handler is removed before it is added and stays attached once.
+            UM_GameServiceManager.OnPlayerConnected -= OnPlayerConnected;
+            UM_GameServiceManager.OnPlayerDisconnected -= OnPlayerDisconnected;
+            UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
             UM_GameServiceManager.OnPlayerConnected += OnPlayerConnected;
             UM_GameServiceManager.OnPlayerDisconnected += OnPlayerDisconnected;
             UM_GameServiceManager.ActionScoreSubmitted += HandleActionScoreSubmitted;

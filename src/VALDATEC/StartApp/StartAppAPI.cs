@@ -102,7 +102,7 @@ namespace VALDATEC.StartApp
                         break;
                 }
             }
-            catch (Exception e) {}
+            catch (Exception e) { DebugAPI.Instance.LogError(e.Message); }
         }
 
         public void ShowBanner()
