@@ -170,8 +170,7 @@ public static class PlayerPrefsAPI
     {
         string keyHash = GenerateMD5(key);
 
-        bool ret = PlayerPrefs.HasKey(keyHash);
-        return ret;
+        return PlayerPrefs.HasKey(keyHash);
     }
 
     /// <summary>

@@ -1397,7 +1397,7 @@ namespace VALDATEC.Native {
             int height = Screen.height;
             // The capture covers the full screen in RGB24, with no alpha and no mipmaps.
             Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-            tex.ReadPixels(new Rect(0f, 0f,(float) width,(float) height), 0, 0);
+            tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
             tex.Apply();
                       
             UM_ShareUtility.ShareMedia (title, message, tex);
@@ -1414,7 +1414,7 @@ namespace VALDATEC.Native {
             int width = Screen.width;
             int height = Screen.height;
             Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-            tex.ReadPixels(new Rect(0f, 0f,(float) width,(float) height), 0, 0);
+            tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
             tex.Apply();
                       
             UM_ShareUtility.TwitterShare (title, tex);
@@ -1429,7 +1429,7 @@ namespace VALDATEC.Native {
             int width = Screen.width;
             int height = Screen.height;
             Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-            tex.ReadPixels(new Rect(0f, 0f,(float) width,(float) height), 0, 0);
+            tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
             tex.Apply();
                       
             UM_ShareUtility.FacebookShare (title, tex);
