@@ -631,8 +631,8 @@ namespace VALDATEC.Native {
             BillingInit ();
         }
         
-        public void TestPurchase(string uxID) {
-            Purchase(uxID);
+        public void TestPurchase(string uID) {
+            Purchase(uID);
         }
         #endregion
         
