@@ -1223,8 +1223,8 @@ namespace VALDATEC.Native {
                         UMLeaderBoardsSubmitScore(res.Leaderboard.id, LB_UID_SCORES[res.Leaderboard.id]);
                         return;
                     }
-                    currentTry = 0;
-                } else { currentTry = 0; }
+                }
+                currentTry = 0;
             }
             
             if(res.IsSucceeded) {
